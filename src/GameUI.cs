@@ -153,14 +153,28 @@ public class GameUI : BaseUI
             score = 0;
             distance = 0;
         }
-		// Tweens the property named "speed" by reflection, so GameUI needs a member with that
-		// name.
+		// Tweens the property named "speed" by reflection.
 		Go.to(this, 2f, new GoTweenConfig().floatProp("speed", Global.START_CAR_SPEED.z));
     }
 
     public void StartGame()
     {
 		Go.to(this, 2f, new GoTweenConfig().floatProp("speed", Global.START_CAR_SPEED.z));
+    }
+
+    /// <summary>
+    /// The speed in the HUD's units, as FixedUpdate shows it; setting it sets SplineAnimatorCopy.speed.
+    /// </summary>
+    public float speed
+    {
+        get
+        {
+            return SplineAnimatorCopy.speed * 100000;
+        }
+        set
+        {
+            SplineAnimatorCopy.speed = value / 100000;
+        }
     }
 
     public int score
