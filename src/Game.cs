@@ -44,6 +44,8 @@ public class Game : MonoBehaviour
 	
 	void Start()
 	{
+		huoche = chetou;
+		camare = GameObject.FindWithTag("MainCamera").transform;
     }
 
 	/// <summary>

@@ -47,8 +47,8 @@ public class GameMediator : IceEngine.Patterns.Mediator
 		//准备数据
 		System.Object notificationBody = notification.Body;
 		int notificationName = notification.Name;
-		// Every registered id falls through to a break, so receiving any notification has no
-		// effect.
+		// Only pause and resume have an effect: they set Global.m_gamePause. The other ids fall
+		// through to a break.
 		switch (notificationName)
 		{
 		    case Notifications.PLAY_SOUND:
@@ -64,10 +64,12 @@ public class GameMediator : IceEngine.Patterns.Mediator
 		    case Notifications.RESTART_GAME:
     		    break;
 		    case Notifications.PAUSE_GAME:
+    		    Global.m_gamePause = true;
     		    break;
 		    case Notifications.GAME_OVER:
     		    break;
 		    case Notifications.RESUME_GAME:
+    		    Global.m_gamePause = false;
     		    break;
 		    case Notifications.SHOW_COUNTDOWN:
     		    break;

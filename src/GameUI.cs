@@ -60,6 +60,11 @@ public class GameUI : BaseUI
 
 		Transform t = this.transform;
         _speed = t.FindChild("speed").GetComponent<UILabel>();
+        _score = t.FindChild("score").GetComponent<UILabel>();
+        _distance = t.FindChild("distance").GetComponent<UILabel>();
+        _time = t.FindChild("time").GetComponent<UILabel>();
+        _scoreTimes = t.FindChild("scoreTimes").GetComponent<UISpriteAnimation>();
+        Facade.Instance.RegisterMediator(new GameMediator());
 
 		initTrain();
 		if (btns == null)
@@ -147,8 +152,6 @@ public class GameUI : BaseUI
     {
         if (resetAll)
         {
-            // These setters assume _score, _distance and _time are assigned, but Start does not
-            // assign them.
             time = 0;
             score = 0;
             distance = 0;

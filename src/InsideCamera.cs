@@ -14,13 +14,12 @@ public class InsideCamera : MonoBehaviour
 	// Update is called once per frame
     void FixedUpdate()
     {
-        // Runs once per physics step while the key is held, so holding it turns the camera by 90°
-        // on every step, not once per press.
-        if (Input.GetKey("a"))
+        // One press turns the camera by 90°, however long the key is held.
+        if (Input.GetKeyDown("a"))
         {
             insideCamera.transform.Rotate(Vector3.down * 90);
         }
-        if (Input.GetKey("d"))
+        if (Input.GetKeyDown("d"))
         {
             insideCamera.transform.Rotate(Vector3.up * 90);
         }

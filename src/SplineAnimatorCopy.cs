@@ -17,6 +17,9 @@ public class SplineAnimatorCopy : MonoBehaviour
 
 	void Update()
 	{
+		// 游戏暂停时火车不动
+		if (Global.m_gamePause)
+			return;
 		passed = Mathf.Repeat(passed + speed * Time.deltaTime, 1f);
 		float length = 0;
 		for (int i = 0; i < nodes.Length; i++)
