@@ -21,6 +21,8 @@ namespace UnityEngine
                     Destroy(child.gameObject);
                 go.transform.parent = null;
                 Engine.objects.Remove(go);
+                foreach (Component part in go.components)
+                    part.destroyed = true;
             }
             Component c = obj as Component;
             if (c != null)
