@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Vector3, Quaternion and Mathf, with the real math (System.Numerics)
 // and Unity's conventions: Euler angles in degrees applied Z, then X, then Y.
 using System;
+using System.Globalization;
 using N = System.Numerics;
 
 namespace UnityEngine
@@ -53,7 +54,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return String.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
+            return String.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
         }
     }
 
