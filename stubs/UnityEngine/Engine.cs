@@ -7,11 +7,15 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    /// <summary>Runs frames as Unity does, at a fixed frame time of 0.02 s.</summary>
+    /// <summary>
+    /// Runs frames as Unity does: 0.02 s a frame unless Time.captureFramerate sets another frame rate,
+    /// with a physics step of 0.02 s.
+    /// </summary>
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        private static float physicsDue;
 
         public static bool hasQuit { get; internal set; }
 
@@ -21,12 +25,15 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToArray())
                 Object.Destroy(go);
             Time.time = 0;
+            Time.captureFramerate = 0;
+            physicsDue = 0;
             Input.Reset();
             hasQuit = false;
         }
 
         /// <summary>
-        /// Each frame: Start once for each behaviour not started yet, then FixedUpdate, Update and
+        /// Each frame: Start once for each behaviour not started yet, then FixedUpdate once for each
+        /// physics step that the frame's time has made due (none, one or more), then Update and
         /// LateUpdate, each only for enabled behaviours on active objects. Nothing runs after a quit.
         /// </summary>
         public static void RunFrames(int count = 1)
@@ -35,6 +42,7 @@ namespace UnityEngine
             {
                 Input.BeginFrame();
                 Time.time += Time.deltaTime;
+                physicsDue += Time.deltaTime;
                 List<MonoBehaviour> scripts = new List<MonoBehaviour>();
                 foreach (GameObject go in objects.ToArray())
                     foreach (Component c in go.components)
@@ -48,11 +56,20 @@ namespace UnityEngine
                         Send(b, "Start");
                     }
                 }
-                foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" })
-                    foreach (MonoBehaviour b in scripts)
-                        if (Running(b) && b.started)
-                            Send(b, message);
+                Time.inFixedStep = true;
+                for (; physicsDue >= Time.fixedDeltaTime; physicsDue -= Time.fixedDeltaTime)
+                    SendAll(scripts, "FixedUpdate");
+                Time.inFixedStep = false;
+                SendAll(scripts, "Update");
+                SendAll(scripts, "LateUpdate");
             }
+        }
+
+        private static void SendAll(List<MonoBehaviour> scripts, string message)
+        {
+            foreach (MonoBehaviour b in scripts)
+                if (Running(b) && b.started)
+                    Send(b, message);
         }
 
         private static bool Running(MonoBehaviour b)
@@ -87,9 +104,17 @@ namespace UnityEngine
 
     public static class Time
     {
+        public const float fixedDeltaTime = 0.02f;
+
+        /// <summary>Frames a second, set by whoever drives the frames; 0 runs one frame a physics step.</summary>
+        public static int captureFramerate { get; set; }
+
+        internal static bool inFixedStep;
+
+        /// <summary>The frame's time; in FixedUpdate, the physics step's.</summary>
         public static float deltaTime
         {
-            get { return 0.02f; }
+            get { return inFixedStep || captureFramerate <= 0 ? fixedDeltaTime : 1f / captureFramerate; }
         }
 
         /// <summary>Seconds of frame time since the run began.</summary>
