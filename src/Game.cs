@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Orbits the camera around the train from keys, swipes and the scroll wheel; all input is read in
-/// FixedUpdate.
+/// Update.
 /// </summary>
 public class Game : MonoBehaviour
 {
@@ -52,7 +52,7 @@ public class Game : MonoBehaviour
 	/// A and D orbit about the world vertical axis at 20 degrees per second; W and S tilt about the
 	/// world forward axis at only 2 degrees per second.
 	/// </summary>
-	void FixedUpdate()
+	void Update()
 	{
 		if (Input.GetKey("a"))
 			camare.RotateAround(huoche.position, Vector3.up, 20 * Time.deltaTime);
@@ -82,7 +82,7 @@ public class Game : MonoBehaviour
 			break;
 		}
 
-		// A swipe direction persists every physics step until the button is released, so a single
+		// A swipe direction persists every frame until the button is released, so a single
 		// swipe keeps the camera orbiting.
 		if (Input.GetMouseButtonUp(0))
 		{
@@ -90,7 +90,7 @@ public class Game : MonoBehaviour
 			curDirect = DirectInput.Null;
 		}
 
-		// Field of view moves one degree per physics step while the wheel turns and is kept within
+		// Field of view moves one degree per frame while the wheel turns and is kept within
 		// 30 to 120 degrees.
 		if (Input.GetAxis("Mouse ScrollWheel") < 0 && camare.camera.fieldOfView > 30)
 		{

@@ -104,7 +104,7 @@ public class GameUI : BaseUI
     {
     }
 
-    void FixedUpdate()
+    void Update()
     {
         // Scales speed for display: 0.0031 shows as 310.
         _speed.text = ((int)(SplineAnimatorCopy.speed * 100000)).ToString();
@@ -124,7 +124,7 @@ public class GameUI : BaseUI
         {
             TaltetixFacade.Instance.OnQuit();
         }
-		// Rain and cabin view are reapplied every physics step from the flags, so the flags are
+		// Rain and cabin view are reapplied every frame from the flags, so the flags are
 		// the single source of truth.
 		if (isRain)
 		{
@@ -166,7 +166,7 @@ public class GameUI : BaseUI
     }
 
     /// <summary>
-    /// The speed in the HUD's units, as FixedUpdate shows it; setting it sets SplineAnimatorCopy.speed.
+    /// The speed in the HUD's units, as Update shows it; setting it sets SplineAnimatorCopy.speed.
     /// </summary>
     public float speed
     {

@@ -12,7 +12,7 @@ public class InsideCamera : MonoBehaviour
 
     }
 	// Update is called once per frame
-    void FixedUpdate()
+    void Update()
     {
         // One press turns the camera by 90°, however long the key is held.
         if (Input.GetKeyDown("a"))

@@ -6,7 +6,7 @@ public class TrainController : MonoBehaviour
 	public Material[] materials;
 	/// <summary>
 	/// Which model to show, from 1 to 4. choiceTrain requests the swap, which happens on the next
-	/// FixedUpdate.
+	/// Update.
 	/// </summary>
 	public static int trainNum = 1;
 	public GameObject head;
@@ -116,7 +116,7 @@ public class TrainController : MonoBehaviour
     /// The swap is checked before input, so a newly chosen model is in place before the camera
     /// moves.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
 		if (TrainController.choiceTrain == true)
 		{
@@ -268,7 +268,7 @@ public class TrainController : MonoBehaviour
                 currentPos = Input.mousePosition;
             }
         }
-        // Release clears the direction in the same frame. FixedUpdate repeats this check, so the
+        // Release clears the direction in the same frame. Update repeats this check, so the
         // reset happens either way.
         if (Input.GetMouseButtonUp(0))
         {

@@ -39,5 +39,9 @@ public class CameraTests : GameTest
         Assert.Equal(1f, camera.transform.forward.x, 3);
         Hold(KeyCode.A, 6);
         Assert.Equal(1f, camera.transform.forward.z, 3);
+        // At 25 frames a second, two physics steps run in the frame of the press.
+        Time.captureFramerate = 25;
+        Hold(KeyCode.D, 6);
+        Assert.Equal(1f, camera.transform.forward.x, 3);
     }
 }

@@ -140,6 +140,10 @@ public class SceneTests : GameTest
         Play("key:home", "wait:20");
         Assert.False(Global.m_gamePause);
         Assert.True(scene.train.transform.position.x > paused.x);
+        // At 25 frames a second, two physics steps run in the frame of the press.
+        Time.captureFramerate = 25;
+        Play("key:home");
+        Assert.True(Global.m_gamePause);
     }
 
     [Fact]
@@ -183,6 +187,17 @@ public class SceneTests : GameTest
     }
 
     [Fact]
+    public void AtTwiceThePhysicsRateASwipeIsSeenAndLetGo()
+    {
+        // The press and the release fall in frames that run no physics step.
+        Time.captureFramerate = 100;
+        Play("drag:-100,5:9", "wait:20");
+        // Game and TrainController each orbit it by 20° a second for the 0.1 s from swipe to release.
+        Vector3 camera = scene.mainCamera.transform.position;
+        Assert.Equal(4.0, System.Math.Atan2(camera.x, -camera.z) * 180 / System.Math.PI, 2);
+    }
+
+    [Fact]
     public void WAndSMoveTheFreeCamera()
     {
         Play("key:w:50");
@@ -203,6 +218,8 @@ public class SceneTests : GameTest
     [Fact]
     public void EscapeQuits()
     {
+        // At 100 frames a second, the frame of the press runs no physics step.
+        Time.captureFramerate = 100;
         Play("key:escape");
         float time = Time.time;
         Play("wait:5");
