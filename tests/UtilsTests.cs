@@ -10,7 +10,7 @@ public class TimeUtilTests
     [InlineData(125007, 3, false, "02:05:007")]
     [InlineData(125045, 3, false, "02:05:045")]
     [InlineData(3725000, 2, true, "1:02:05:00")]
-    [InlineData(3725000, 2, false, ":00")]
+    [InlineData(3725000, 2, false, "62:05:00")]
     public void FormatsMilliseconds(int time, int digits, bool showHour, string expected)
     {
         Assert.Equal(expected, TimeUtil.FormatMilliSecondsToString(time, digits, showHour));

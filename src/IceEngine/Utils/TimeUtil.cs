@@ -53,8 +53,9 @@ namespace IceEngine.Utils
             int sec = seconds - min * 60;
             string formatedTimeString = String.Empty;
 
-            // Under one hour the result is mm:ss, for example 125 gives "02:05".
-            if (min < 60)
+            // Under one hour, or with the hour not shown, the result is mm:ss, for example 125 gives
+            // "02:05" and, with the hour not shown, 3725 gives "62:05".
+            if (min < 60 || !isShowHour)
                 formatedTimeString = String.Format("{0}:{1}", min < 10 ? "0" + min : min.ToString(), sec < 10 ? "0" + sec : sec.ToString());
             else if (isShowHour)
             {
@@ -65,7 +66,6 @@ namespace IceEngine.Utils
                 formatedTimeString = String.Format("{0}:{1}:{2}", hour, min < 10 ? "0" + min : min.ToString(), sec < 10 ? "0" + sec : sec.ToString());
             }
 
-            // Returns an empty string when the time is one hour or more and isShowHour is false.
             return formatedTimeString;
         }
     }
