@@ -163,21 +163,21 @@ public class TrainController : MonoBehaviour
         }
         if (Input.GetMouseButton(0) && activeInput)
         {
-            float tempValue = CalculateAngle.getAngle(this.currentPos, Input.mousePosition);
+            float angle = CalculateAngle.getAngle(this.currentPos, Input.mousePosition);
             //滑动距离超过 25 时判定方向
             if (Input.mousePosition.x - currentPos.x > 25)
             {
-                if (tempValue < 45 && tempValue > -45)
+                if (angle < 45 && angle > -45)
                 {
                     curDirect = DirectInput.Right;
                     activeInput = false;
                 }
-                else if (tempValue >= 45)
+                else if (angle >= 45)
                 {
                     curDirect = DirectInput.Up;
                     activeInput = false;
                 }
-                else if (tempValue <= -45)
+                else if (angle <= -45)
                 {
                     curDirect = DirectInput.Down;
                     activeInput = false;
@@ -185,17 +185,17 @@ public class TrainController : MonoBehaviour
             }
             else if (Input.mousePosition.x - currentPos.x < -25)
             {
-                if (tempValue < 45 && tempValue > -45)
+                if (angle < 45 && angle > -45)
                 {
                     curDirect = DirectInput.Left;
                     activeInput = false;
                 }
-                else if (tempValue >= 45)
+                else if (angle >= 45)
                 {
                     curDirect = DirectInput.Down;
                     activeInput = false;
                 }
-                else if (tempValue <= -45)
+                else if (angle <= -45)
                 {
                     curDirect = DirectInput.Up;
                     activeInput = false;
@@ -205,12 +205,12 @@ public class TrainController : MonoBehaviour
             {
                 if (Input.mousePosition.x - currentPos.x > 0)
                 {
-                    if (tempValue > 45 && tempValue <= 90)
+                    if (angle > 45 && angle <= 90)
                     {
                         curDirect = DirectInput.Up;
                         activeInput = false;
                     }
-                    else if (tempValue <= 45 && tempValue >= -45)
+                    else if (angle <= 45 && angle >= -45)
                     {
                         curDirect = DirectInput.Right;
                         activeInput = false;
@@ -218,12 +218,12 @@ public class TrainController : MonoBehaviour
                 }
                 else if (Input.mousePosition.x - currentPos.x < 0)
                 {
-                    if (tempValue < -45 && tempValue >= -89)
+                    if (angle < -45 && angle >= -89)
                     {
                         curDirect = DirectInput.Up;
                         activeInput = false;
                     }
-                    else if (tempValue >= -45)
+                    else if (angle >= -45)
                     {
                         curDirect = DirectInput.Left;
                         activeInput = false;
@@ -234,12 +234,12 @@ public class TrainController : MonoBehaviour
             {
                 if (Input.mousePosition.x - currentPos.x > 0)
                 {
-                    if (tempValue > -89 && tempValue < -45)
+                    if (angle > -89 && angle < -45)
                     {
                         curDirect = DirectInput.Down;
                         activeInput = false;
                     }
-                    else if (tempValue >= -45)
+                    else if (angle >= -45)
                     {
                         curDirect = DirectInput.Right;
                         activeInput = false;
@@ -248,12 +248,12 @@ public class TrainController : MonoBehaviour
                 }
                 else if (Input.mousePosition.x - currentPos.x < 0)
                 {
-                    if (tempValue > 45 && tempValue < 89)
+                    if (angle > 45 && angle < 89)
                     {
                         curDirect = DirectInput.Down;
                         activeInput = false;
                     }
-                    else if (tempValue <= 45)
+                    else if (angle <= 45)
                     {
                         curDirect = DirectInput.Left;
                         activeInput = false;
