@@ -296,13 +296,13 @@ public class GameUI : BaseUI
 			    TrainController.choiceTrain = true;
 			    // Cycles the train number through 1 to 4; setting choiceTrain asks TrainController
 			    // to apply it.
-			    if (TrainController.trainNum < 4)
+			    if (TrainController.trainNum < Global.TRAINFOUR)
 			    {
 				    TrainController.trainNum += 1;
 			    }
 			    else
 			    {
-				    TrainController.trainNum = 1;
+				    TrainController.trainNum = Global.TRAINONE;
 			    }
                 break;
 		    case "gift":

@@ -8,7 +8,7 @@ public class TrainController : MonoBehaviour
 	/// Which model to show, from 1 to 4. choiceTrain requests the swap, which happens on the next
 	/// Update.
 	/// </summary>
-	public static int trainNum = 1;
+	public static int trainNum = Global.TRAINONE;
 	public GameObject head;
 	public GameObject body1;
 	public GameObject body2;
@@ -37,7 +37,7 @@ public class TrainController : MonoBehaviour
 		{
 			switch (TrainController.trainNum)
 			{
-				case 1:
+				case Global.TRAINONE:
 					head.transform.localScale = new Vector3(1, 1, 1);
 					body1.transform.localScale = new Vector3(1, 1, 1);
 					body2.transform.localScale = new Vector3(1, 1, 1);
@@ -55,7 +55,7 @@ public class TrainController : MonoBehaviour
 					body4.GetComponent<MeshRenderer>().material = this.materials[1];
 					TrainController.choiceTrain = false;
 					break;
-				case 2:
+				case Global.TRAINTWO:
 					head.transform.localScale = new Vector3(1, 1, 1.25f);
 					body1.transform.localScale = new Vector3(1, 1, 1.1f);
 					body2.transform.localScale = new Vector3(1, 1, 1.1f);
@@ -73,7 +73,7 @@ public class TrainController : MonoBehaviour
 					body4.GetComponent<MeshRenderer>().material = this.materials[3];
 					TrainController.choiceTrain = false;
 					break;
-				case 3:
+				case Global.TRAINTHREE:
 					head.transform.localScale = new Vector3(1, 1, 0.9f);
 					body1.transform.localScale = new Vector3(1, 1, 1.25f);
 					body2.transform.localScale = new Vector3(1, 1, 1.3f);
@@ -91,7 +91,7 @@ public class TrainController : MonoBehaviour
 					body4.GetComponent<MeshRenderer>().material = this.materials[5];
 					TrainController.choiceTrain = false;
 					break;
-				case 4:
+				case Global.TRAINFOUR:
 					head.transform.localScale = new Vector3(1, 1, 1.06f);
 					body1.transform.localScale = new Vector3(1, 1, 1.15f);
 					body2.transform.localScale = new Vector3(1, 1, 1.32f);
