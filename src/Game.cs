@@ -7,10 +7,10 @@ using UnityEngine;
 public class Game : MonoBehaviour
 {
 	Transform huoche;
-	Transform camare;
+	Transform mainCamera;
 
     float normalDistance;
-	float camareFieldView;
+	float cameraFieldView;
 
 	public Transform chetou;
 
@@ -45,7 +45,7 @@ public class Game : MonoBehaviour
 	void Start()
 	{
 		huoche = chetou;
-		camare = GameObject.FindWithTag("MainCamera").transform;
+		mainCamera = GameObject.FindWithTag("MainCamera").transform;
     }
 
 	/// <summary>
@@ -55,14 +55,14 @@ public class Game : MonoBehaviour
 	void Update()
 	{
 		if (Input.GetKey("a"))
-			camare.RotateAround(huoche.position, Vector3.up, 20 * Time.deltaTime);
+			mainCamera.RotateAround(huoche.position, Vector3.up, 20 * Time.deltaTime);
 		if (Input.GetKey("d"))
-			camare.RotateAround(huoche.position, Vector3.down, 20 * Time.deltaTime);
+			mainCamera.RotateAround(huoche.position, Vector3.down, 20 * Time.deltaTime);
 
 		if (Input.GetKey("w"))
-			camare.RotateAround(huoche.position, Vector3.forward, 2 * Time.deltaTime);
+			mainCamera.RotateAround(huoche.position, Vector3.forward, 2 * Time.deltaTime);
 		if (Input.GetKey("s"))
-			camare.RotateAround(huoche.position, Vector3.back, 2 * Time.deltaTime);
+			mainCamera.RotateAround(huoche.position, Vector3.back, 2 * Time.deltaTime);
 		touchAngleInput();
 
 		
@@ -75,10 +75,10 @@ public class Game : MonoBehaviour
 		case DirectInput.Down:
 			break;
 		case DirectInput.Left:
-			camare.RotateAround(huoche.position, Vector3.down, 20 * Time.deltaTime);
+			mainCamera.RotateAround(huoche.position, Vector3.down, 20 * Time.deltaTime);
 			break;
 		case DirectInput.Right:
-			camare.RotateAround(huoche.position, Vector3.up, 20 * Time.deltaTime);
+			mainCamera.RotateAround(huoche.position, Vector3.up, 20 * Time.deltaTime);
 			break;
 		}
 
@@ -92,13 +92,13 @@ public class Game : MonoBehaviour
 
 		// Field of view moves one degree per frame while the wheel turns and is kept within
 		// 30 to 120 degrees.
-		if (Input.GetAxis("Mouse ScrollWheel") < 0 && camare.camera.fieldOfView > 30)
+		if (Input.GetAxis("Mouse ScrollWheel") < 0 && mainCamera.camera.fieldOfView > 30)
 		{
-			camare.camera.fieldOfView -= 1;
+			mainCamera.camera.fieldOfView -= 1;
 		}
-		if (Input.GetAxis("Mouse ScrollWheel") > 0 && camare.camera.fieldOfView < 120)
+		if (Input.GetAxis("Mouse ScrollWheel") > 0 && mainCamera.camera.fieldOfView < 120)
 		{
-			camare.camera.fieldOfView += 1;
+			mainCamera.camera.fieldOfView += 1;
 		}
 	}
 

@@ -4,7 +4,7 @@ public class InsideCamera : MonoBehaviour
 {
     public GameObject insideCamera;
     float normalDistance;
-    float camareFieldView;
+    float cameraFieldView;
     private Transform chenei,huoche; 
 
     void Start()
