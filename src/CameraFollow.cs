@@ -33,12 +33,12 @@ public class CameraFollow : MonoBehaviour
         currentXAngle = Mathf.LerpAngle(SelfTF.eulerAngles.x, Target.eulerAngles.x, RotaionDamping * Time.deltaTime);
         currentYAngle = Mathf.LerpAngle(SelfTF.eulerAngles.y, Target.eulerAngles.y, RotaionDamping * Time.deltaTime);
         currentZAngle = Mathf.LerpAngle(SelfTF.eulerAngles.z, Target.eulerAngles.z, RotaionDamping * Time.deltaTime);
-        Quaternion currentRotaion = Quaternion.Euler(currentXAngle, currentYAngle, currentZAngle);
+        Quaternion currentRotation = Quaternion.Euler(currentXAngle, currentYAngle, currentZAngle);
 
         SelfTF.position = Target.position;
         // Places the camera Distance units behind along the smoothed facing, not the target's
         // exact facing, so the camera trails through turns.
-        SelfTF.position -= currentRotaion * Vector3.forward * Distance;
+        SelfTF.position -= currentRotation * Vector3.forward * Distance;
         SelfTF.position += Target.up * Height * Time.deltaTime;
 
         // The camera is aimed after it has been positioned, so it always faces the target exactly.
