@@ -45,7 +45,6 @@ public class GameMediator : IceEngine.Patterns.Mediator
 	public override void HandleNotification(INotification notification)
 	{
 		//准备数据
-		System.Object notificationBody = notification.Body;
 		int notificationName = notification.Name;
 		// Only pause and resume have an effect: they set Global.m_gamePause. The other ids fall
 		// through to a break.
