@@ -57,7 +57,7 @@ namespace IceEngine.Utils
             // "02:05" and, with the hour not shown, 3725 gives "62:05".
             if (min < 60 || !isShowHour)
                 formatedTimeString = String.Format("{0}:{1}", min < 10 ? "0" + min : min.ToString(), sec < 10 ? "0" + sec : sec.ToString());
-            else if (isShowHour)
+            else
             {
                 // Example: 3725 seconds gives 62 minutes, which is 1 hour, so the result is
                 // "1:02:05". The hour is not padded.
